@@ -172,7 +172,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J13_generalweakness_flashes_and_drops_its_item_on_the_hit_after_its_health()
+	public void J13_generalweakness_flashes_and_drops_its_item_on_the_hit_that_ends_its_health()
 	{
 		NewGame();
 		var golem = Find("golem");
@@ -182,9 +182,6 @@ public class GameTests
 		Assert.False(golem.GetComponent<Renderer>().enabled);
 		Play("6");
 		Assert.True(golem.GetComponent<Renderer>().enabled);
-		Play("Space; 100");
-		Assert.Equal(0, weakness.health);
-		Assert.NotNull(Find("golem"));
 		Play("Space; 100");
 		Assert.Null(Find("golem"));
 		Assert.Contains(Host.objects, o => o.name == "fire pickup" && o.transform.position.y == 3);
@@ -274,6 +271,22 @@ public class GameTests
 		Play("100 Space mouse 400 120; 100");
 		Assert.Equal("winner", Host.scene);
 		Assert.Equal(3, PlayerPrefs.GetInt("Player level"));
+
+		// a second wave comes once the first is gone
+		PlayerPrefs.SetInt("Player level", 2);
+		Game.Start();
+		Play("mouse 450 340 click");
+		var spawner = Find("spawner").GetComponent<enemyspawn>();
+		spawner.spawncount = 2;
+		spawner.spawnnumber = 1;
+		Play("");
+		GameObject.Destroy(GameObject.FindWithTag("enemy"));
+		Play("");
+		Assert.Equal("level2", Host.scene);
+		Assert.Single(Host.objects, o => o.tag == "enemy");
+		GameObject.Destroy(GameObject.FindWithTag("enemy"));
+		Play(";");
+		Assert.Equal("winner", Host.scene);
 	}
 
 	[Fact]

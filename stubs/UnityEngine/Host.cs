@@ -40,11 +40,12 @@ namespace UnityEngine
 				if (!c.started) { c.started = true; Call(c, "Awake"); Call(c, "Start"); }
 			foreach (var c in Components()) Call(c, "Update");
 			Contacts();
+			// an inactive or destroyed object's coroutines stop
 			foreach (var r in routines.ToArray())
-				if (r.owner.gameObject.destroyed || Time.time >= r.until)
+				if (!r.owner.gameObject.live || Time.time >= r.until)
 				{
 					routines.Remove(r);
-					if (!r.owner.gameObject.destroyed) Run(r.owner, r.routine);
+					if (r.owner.gameObject.live) Run(r.owner, r.routine);
 				}
 			screen.Clear();
 			foreach (var c in Components()) Call(c, "OnGUI");

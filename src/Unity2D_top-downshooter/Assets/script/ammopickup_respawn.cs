@@ -12,19 +12,19 @@ public class ammopickuprespawn : MonoBehaviour {
 			if(gameObject.tag == "fire"){
 				if(shooting.AmmoAmountFire <=30){
 					shooting.AmmoAmountFire += 10;
-					StartCoroutine(wait());
+					coll.gameObject.GetComponent<shooting>().StartCoroutine(wait());
 				}
 			}
 			if(gameObject.tag == "water"){
 				if(shooting.AmmoAmountWater <=40){
 					shooting.AmmoAmountWater += 12;
-					StartCoroutine(wait());
+					coll.gameObject.GetComponent<shooting>().StartCoroutine(wait());
 				}
 			}
 			if(gameObject.tag == "bomb"){
 				if(shooting.AmmoAmountBomb <=25){
 					shooting.AmmoAmountBomb += 5;
-					StartCoroutine(wait());
+					coll.gameObject.GetComponent<shooting>().StartCoroutine(wait());
 				}
 			}
 
@@ -34,6 +34,7 @@ public class ammopickuprespawn : MonoBehaviour {
 
 
 	//deactivates a gameobject for a period of time
+	//runs on the player, as deactivating this object would stop it
 	IEnumerator wait(){
 		Debug.Log ("waiting");
 		gameObject.SetActive (false);

@@ -14,7 +14,13 @@ public class enemyspawn : MonoBehaviour {
 	int spawnthis;
 	public int spawncount =1; 
 	public int spawnnumber =1;
+	int wavesize;
 	int nextlevel;
+	
+	//keeps the number of enemies in a wave
+	void Start () {
+		wavesize = spawnnumber;
+	}
 	
 	
 	// Update is called once per frame
@@ -39,6 +45,8 @@ public class enemyspawn : MonoBehaviour {
 		if(GameObject.FindWithTag ("enemy") == null)
 		{
 			spawncount = spawncount-1;
+			//each wave left starts full
+			if(spawnnumber <=0 && spawncount >=0) spawnnumber = wavesize;
 			
 			while(spawnnumber >=1){
 				Random.seed = (int)System.DateTime.Now.Ticks;

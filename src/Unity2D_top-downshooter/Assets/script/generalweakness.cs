@@ -12,10 +12,6 @@ public class generalweakness : MonoBehaviour {
 	public float bombdamage;
 	
 	void OnCollisionEnter2D(Collision2D ammo) {
-		if(health <=0){
-			GameObject clone = Instantiate(drop, transform.position, Quaternion.identity) as GameObject;
-			Destroy (self);		
-		}
 		if (ammo.gameObject.tag == "fire" && firedamage != 0) {
 			health = health - firedamage;
 			StartCoroutine(DamageParticle());
@@ -27,6 +23,10 @@ public class generalweakness : MonoBehaviour {
 		if (ammo.gameObject.tag == "bomb" && bombdamage != 0) {
 			health = health - bombdamage;
 			StartCoroutine(DamageParticle());
+		}
+		if(health <=0){
+			GameObject clone = Instantiate(drop, transform.position, Quaternion.identity) as GameObject;
+			Destroy (self);		
 		}
 		
 	}
