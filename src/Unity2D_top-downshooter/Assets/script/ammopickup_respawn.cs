@@ -11,19 +11,19 @@ public class ammopickuprespawn : MonoBehaviour {
 			
 			if(gameObject.tag == "fire"){
 				if(shooting.AmmoAmountFire <=30){
-					shooting.AmmoAmountFire += 10;
+					shooting.AmmoAmountFire += fireamount;
 					coll.gameObject.GetComponent<shooting>().StartCoroutine(wait());
 				}
 			}
 			if(gameObject.tag == "water"){
 				if(shooting.AmmoAmountWater <=40){
-					shooting.AmmoAmountWater += 12;
+					shooting.AmmoAmountWater += wateramount;
 					coll.gameObject.GetComponent<shooting>().StartCoroutine(wait());
 				}
 			}
 			if(gameObject.tag == "bomb"){
 				if(shooting.AmmoAmountBomb <=25){
-					shooting.AmmoAmountBomb += 5;
+					shooting.AmmoAmountBomb += bombamount;
 					coll.gameObject.GetComponent<shooting>().StartCoroutine(wait());
 				}
 			}
