@@ -1,5 +1,4 @@
-// One short test a job of shared/DESIGN.md (J1..J20), through the example's scenes and frames,
-// then the rules those jobs rest on.
+// One short test a job, through the example's scenes and frames, then the rules those jobs rest on.
 using System;
 using System.IO;
 using System.Linq;
@@ -26,7 +25,7 @@ public class GameTests
 	static Transform Player => GameObject.FindWithTag("GameController").transform;
 
 	[Fact]
-	public void J1_first_run_sets_level_1_and_New_Game_starts_level_1_with_health_20()
+	public void First_run_sets_level_1_and_New_Game_starts_level_1_with_health_20()
 	{
 		PlayerPrefs.SetInt("Player level", 0);
 		Game.Start();
@@ -39,7 +38,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J2_Continue_loads_the_saved_level()
+	public void Continue_loads_the_saved_level()
 	{
 		PlayerPrefs.SetInt("Player level", 2);
 		Game.Start();
@@ -48,7 +47,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J3_Instructions_and_back_to_the_main_menu()
+	public void Instructions_and_back_to_the_main_menu()
 	{
 		Game.Start();
 		Play("mouse 700 580 click");
@@ -58,7 +57,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J4_Credits_and_back_to_the_main_menu()
+	public void Credits_and_back_to_the_main_menu()
 	{
 		Game.Start();
 		Play("mouse 50 580 click");
@@ -71,7 +70,7 @@ public class GameTests
 	[InlineData(0, "mouse 400 580 click")]
 	[InlineData(6, "mouse 400 370 click")]
 	[InlineData(3, "mouse 400 370 click")]
-	public void J5_Quit_ends_the_program(int scene, string click)
+	public void Quit_ends_the_program(int scene, string click)
 	{
 		Game.Start();
 		Host.Load(scene);
@@ -79,7 +78,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J6_HUD_shows_health_and_ammo_and_Game_Over_comes_at_health_0()
+	public void HUD_shows_health_and_ammo_and_Game_Over_comes_at_health_0()
 	{
 		NewGame();
 		Assert.Contains("box: Health: 20\nFire: 5\nWater: 5\nBomb: 5\nSelected: Fire", Host.screen);
@@ -92,7 +91,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J7_Game_Over_Retry_Level_and_Restart_Game()
+	public void Game_Over_Retry_Level_and_Restart_Game()
 	{
 		PlayerPrefs.SetInt("Player level", 1);
 		Game.Start();
@@ -108,7 +107,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J8_winner_Restart_Game()
+	public void Winner_Restart_Game()
 	{
 		PlayerPrefs.SetInt("Player level", 3);
 		Game.Start();
@@ -119,7 +118,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J9_W_A_S_D_move_the_player_and_it_faces_the_mouse()
+	public void W_A_S_D_move_the_player_and_it_faces_the_mouse()
 	{
 		NewGame();
 		Play("5 W D; 5 A; 5 W S; mouse 640 240");
@@ -129,7 +128,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J10_Q_cycles_the_element_and_Space_fires_it()
+	public void Q_cycles_the_element_and_Space_fires_it()
 	{
 		NewGame();
 		Play("Q");
@@ -143,7 +142,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J11_pickups_add_ammo_one_vanishes_the_other_comes_back()
+	public void Pickups_add_ammo_one_vanishes_the_other_comes_back()
 	{
 		NewGame();
 		Play("8 D S");
@@ -157,7 +156,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J12_matching_shots_destroy_the_enemy_its_hitbox_and_the_shot()
+	public void Matching_shots_destroy_the_enemy_its_hitbox_and_the_shot()
 	{
 		NewGame();
 		int hitboxes = Host.objects.Count(o => o.name == "hitbox");
@@ -172,7 +171,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J13_generalweakness_flashes_and_drops_its_item_on_the_hit_that_ends_its_health()
+	public void Generalweakness_flashes_and_drops_its_item_on_the_hit_that_ends_its_health()
 	{
 		NewGame();
 		var golem = Find("golem");
@@ -188,7 +187,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J14_a_shot_vanishes_on_what_it_hits_and_an_enemy_shot_takes_1_health()
+	public void A_shot_vanishes_on_what_it_hits_and_an_enemy_shot_takes_1_health()
 	{
 		NewGame();
 		Play("Space mouse 280 420");
@@ -202,7 +201,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J15_the_rock_punches_once_a_second_and_lava_burns_each_tenth()
+	public void The_rock_punches_once_a_second_and_lava_burns_each_tenth()
 	{
 		var output = new StringWriter();
 		Console.SetOut(output);
@@ -225,7 +224,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J16_an_enemy_in_range_turns_to_the_player()
+	public void An_enemy_in_range_turns_to_the_player()
 	{
 		NewGame();
 		Play("10 W");
@@ -235,7 +234,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J17_an_enemy_fires_at_the_player_only_in_range()
+	public void An_enemy_fires_at_the_player_only_in_range()
 	{
 		NewGame();
 		Play("20");
@@ -245,7 +244,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J18_the_watcher_sees_the_player_in_its_sphere_angle_and_ray()
+	public void The_watcher_sees_the_player_in_its_sphere_angle_and_ray()
 	{
 		NewGame();
 		var watcher = Find("watcher").transform;
@@ -260,7 +259,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J19_the_spawner_sends_its_wave_and_the_next_level_loads_when_none_is_left()
+	public void The_spawner_sends_its_wave_and_the_next_level_loads_when_none_is_left()
 	{
 		PlayerPrefs.SetInt("Player level", 2);
 		Game.Start();
@@ -290,7 +289,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J20_clearing_level1_resets_health_and_ammo_and_loads_level2_after_a_second()
+	public void Clearing_level1_resets_health_and_ammo_and_loads_level2_after_a_second()
 	{
 		PlayerPrefs.SetInt("Player level", 1);
 		NewGame();
