@@ -1,4 +1,4 @@
-// One short test a job, through the example's scenes and frames, then the rules those jobs rest on.
+// One short test for each thing the game does, through the example's scenes and frames, then the rules those rest on.
 using System;
 using System.IO;
 using System.Linq;
